@@ -13,9 +13,9 @@ namespace SFB
             // Čistimo ekstenziju za AppleScript (mora biti bez tačke i zvezdice)
             string cleanExt = extension.Replace(".", "").Replace("*", "");
 
-            // AppleScript komanda koja otvara Mac-ov prozor i traži izbor
+            // AppleScript komanda koja otvara Mac-ov prozor i traži izbor (prazna ekstenzija: svi fajlovi)
             string script = @"-e 'tell application ""System Events"" to activate' " +
-                            @"-e 'set theFile to choose file with prompt """ + EscapeForAppleScript(title) + @""" of type {""" + EscapeForAppleScript(cleanExt) + @"""}' " +
+                            @"-e 'set theFile to choose file with prompt """ + EscapeForAppleScript(title) + @"""" + (cleanExt == "" ? "" : @" of type {""" + EscapeForAppleScript(cleanExt) + @"""}") + @"' " +
                             @"-e 'POSIX path of theFile'";
 
             return RunAppleScript(script);
@@ -27,7 +27,7 @@ namespace SFB
             string cleanExt = extension.Replace(".", "").Replace("*", "");
 
             string script = @"-e 'tell application ""System Events"" to activate' " +
-                            @"-e 'set thePath to choose file name with prompt """ + EscapeForAppleScript(title) + @""" default name """ + EscapeForAppleScript(defaultName + "." + cleanExt) + @"""' " +
+                            @"-e 'set thePath to choose file name with prompt """ + EscapeForAppleScript(title) + @""" default name """ + EscapeForAppleScript(cleanExt == "" ? defaultName : defaultName + "." + cleanExt) + @"""' " +
                             @"-e 'POSIX path of thePath'";
 
             string[] results = RunAppleScript(script);

@@ -33,6 +33,9 @@ namespace SFB
             File.WriteAllText("level.json", "");
             string[] paths = StandaloneFileBrowserMac.OpenFilePanel("Otvori 'nivo' \"json\"", "", "*.json", false);
             Assert.AreEqual(new[] { folder + "/level.json" }, paths);
+            // Džoker ekstenzija dozvoljava svaki fajl
+            File.Delete("level.json");
+            Assert.AreEqual(new[] { folder + "/notes.txt" }, StandaloneFileBrowserMac.OpenFilePanel("Otvori", "", "*.*", false));
         }
 
         [Test]
@@ -48,6 +51,7 @@ namespace SFB
         {
             string name = "moj 'nivo' \"1\"";
             Assert.AreEqual(folder + "/" + name + ".json", StandaloneFileBrowserMac.SaveFilePanel("Sačuvaj", "", name, ".json"));
+            Assert.AreEqual(folder + "/" + name, StandaloneFileBrowserMac.SaveFilePanel("Sačuvaj", "", name, ""));
         }
     }
 }
