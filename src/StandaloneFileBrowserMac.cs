@@ -61,10 +61,10 @@ namespace SFB
                 // --- SANITIZACIJA PUTANJE ---
                 string cleanPath = rawResult;
                 
-                // 1. Ukloni "alias " ako se pojavi
-                if (cleanPath.Contains("alias "))
+                // 1. Ukloni "alias " ako se pojavi na početku
+                if (cleanPath.StartsWith("alias "))
                 {
-                    cleanPath = cleanPath.Replace("alias ", "");
+                    cleanPath = cleanPath.Substring("alias ".Length);
                 }
                 
                 // 2. Ukloni dvotačke (macOS path separator) i zameni ih kosim crtama

@@ -52,6 +52,7 @@ namespace SFB
             string name = "moj 'nivo' \"1\"";
             Assert.AreEqual(folder + "/" + name + ".json", StandaloneFileBrowserMac.SaveFilePanel("Sačuvaj", "", name, ".json"));
             Assert.AreEqual(folder + "/" + name, StandaloneFileBrowserMac.SaveFilePanel("Sačuvaj", "", name, ""));
+            Assert.AreEqual(folder + "/kopija alias nivoa.json", StandaloneFileBrowserMac.SaveFilePanel("Sačuvaj", "", "kopija alias nivoa", "json"));
         }
     }
 }
