@@ -31,8 +31,7 @@ namespace SFB
         {
             File.WriteAllText("notes.txt", "");
             File.WriteAllText("level.json", "");
-            string[] paths = StandaloneFileBrowserMac.OpenFilePanel("Otvori 'nivo' \"json\"", "", "*.json", false);
-            Assert.AreEqual(new[] { folder + "/level.json" }, paths);
+            Assert.AreEqual(new[] { folder + "/level.json" }, StandaloneFileBrowserMac.OpenFilePanel("Otvori 'nivo' \"json\"", "", "*.json", false));
             // Džoker ekstenzija dozvoljava svaki fajl
             File.Delete("level.json");
             Assert.AreEqual(new[] { folder + "/notes.txt" }, StandaloneFileBrowserMac.OpenFilePanel("Otvori", "", "*.*", false));
